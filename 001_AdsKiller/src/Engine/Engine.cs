@@ -9,11 +9,9 @@ using System.IO;
 using System.Net;
 using System.Drawing;
 
-using AdsKiller.Engine.Rules;
 using AdsKiller.Engine;
 using AdsKiller.Proxy;
 using AdsKiller.GUI;
-using AdsKiller.Engine.Utils;
 using AdsKiller.Engine.Browsers;
 using AdsKiller.Engine.Networking;
 
@@ -94,7 +92,7 @@ namespace AdsKiller.Engine
             trayIcon = new NotifyIcon(components);
             trayIcon.BalloonTipIcon = ToolTipIcon.Info;
             trayIcon.ContextMenuStrip = iconMenu;
-            trayIcon.Icon = AdsKiller.Resources.ico_32;
+            trayIcon.Icon = AdsKiller.GUI.Resources.ico_32;
             trayIcon.Text = "AdsKiller";
             trayIcon.Visible = true;
             trayIcon.DoubleClick += new System.EventHandler(trayIcon_DoubleClick);

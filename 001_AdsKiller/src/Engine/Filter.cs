@@ -778,7 +778,7 @@ namespace AdsKiller.Engine
                 node.InnerHtml = String.Format("<p style='border:2px solid red;'>Blocked By Ads Killer<br><small>This is a trial version with {0} days left. To remove this text <a href='" + Engine.BuyUrl + "'>buy now</a>!</small></p>", AdsKiller.GUI.mainForm.Instance.DaysCount);
             else
                 node.InnerHtml = "";
-            node.Attributes.Clear();
+            node.Attributes.RemoveAll();
         }
         /// <summary>
         /// Rewrites common misspelled charset labels in quoted attributes into forms the .NET

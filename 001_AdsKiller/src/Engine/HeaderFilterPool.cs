@@ -15,8 +15,8 @@ namespace AdsKiller.Engine
         List<HeaderFilter> blockList = new List<HeaderFilter>();
 
         /// <summary>
-        /// Empty or whitespace-only expressions are skipped. The method returns false in every
-        /// case.
+        /// Empty or whitespace-only expressions are skipped and give false; a stored rule gives
+        /// true.
         /// </summary>
         public bool Add(string expression, int id, bool allow)
         {
@@ -29,7 +29,7 @@ namespace AdsKiller.Engine
                 allowList.Add(new HeaderFilter(expression, id));
             else
                 blockList.Add(new HeaderFilter(expression, id));
-            return false;
+            return true;
         }
 
         /// <summary>

@@ -1,8 +1,7 @@
 using System.Drawing;
 using System.Windows.Forms;
-using AdsKiller.GUI.Properties;
 using AdsKiller.GUI.Templates;
-using Resources=AdsKiller.GUI.Properties.Resources;
+using Resources=AdsKiller.GUI.Resources;
 
 namespace AdsKiller.GUI
 {

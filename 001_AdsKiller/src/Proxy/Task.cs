@@ -210,7 +210,7 @@ namespace AdsKiller.Proxy
             {
                 if (host == null)
                     return client.Priority;
-                if (host.CurState == HostConnection.EContentState.NotConsumed)
+                if (host.CurState == HostConnection.EContentState.Unknown)
                     return client.Priority;
                 return host.Priority;
             }

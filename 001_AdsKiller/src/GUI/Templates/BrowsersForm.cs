@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using AdsKiller.GUI.Properties;
 
 namespace AdsKiller.GUI.Templates
 {
