@@ -61,6 +61,12 @@ namespace AdsKiller.GUI
 
         public static void ShowBalloon(string title, string text, System.Windows.Forms.NotifyIcon notifyIcon, uint timeout)
         {
+            // Without Windows .NET's NotifyIcon internals (as under Mono), WinForms shows it.
+            if (notifyIcon.GetType().GetField("id", BindingFlags.Instance | BindingFlags.NonPublic) == null)
+            {
+                notifyIcon.ShowBalloonTip((int)timeout, title, text, System.Windows.Forms.ToolTipIcon.Info);
+                return;
+            }
             NotifyIconData data = new NotifyIconData();
             data.cbSize = (uint)Marshal.SizeOf(typeof(NotifyIconData));
             data.hWnd = GetNotifyIconHandle(notifyIcon);
