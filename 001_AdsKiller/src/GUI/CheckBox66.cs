@@ -7,13 +7,14 @@ namespace AdsKiller.GUI
 {
     /// <summary>
     /// A check box drawn with pictures: the state picture on the left, LabelText beside it. A
-    /// click anywhere on it toggles Checked.
+    /// click anywhere on it toggles Checked and raises CheckedChanged; setting Checked in code
+    /// raises nothing, so a handler may set it back.
     /// </summary>
     public class CheckBox66 : UserControl
     {
         public delegate void CheckedChangedHandler(object sender, EventArgs e);
 
-        [Description("Raised when Checked changes")]
+        [Description("Raised when a click changes Checked")]
         [Category("Settings")]
         public event CheckedChangedHandler CheckedChanged;
 
@@ -44,12 +45,8 @@ namespace AdsKiller.GUI
             get { return m_Checked; }
             set
             {
-                if (m_Checked == value)
-                    return;
                 m_Checked = value;
                 UpdateImage();
-                if (CheckedChanged != null)
-                    CheckedChanged(this, EventArgs.Empty);
             }
         }
 
@@ -96,6 +93,8 @@ namespace AdsKiller.GUI
         private void part_Click(object sender, EventArgs e)
         {
             Checked = !Checked;
+            if (CheckedChanged != null)
+                CheckedChanged(this, EventArgs.Empty);
             this.OnClick(e);
         }
 

@@ -470,6 +470,10 @@ namespace AdsKiller.GUI
 		private void mainForm_FormClosing(object sender, FormClosingEventArgs e)
 		{
 			this.statTimer.Enabled = false;
+			// OnClosing turns the user's close into a hide; Application.Exit (Quit, an update)
+			// still ends the program.
+			if (e.CloseReason == CloseReason.ApplicationExitCall)
+				e.Cancel = false;
 		}
 
 		private void statTimer_Tick(object sender, EventArgs e)

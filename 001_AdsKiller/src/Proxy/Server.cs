@@ -22,10 +22,12 @@ namespace AdsKiller.Proxy
         }
 
         /// <summary>
-        /// Runs on Engine's proxy thread until Exit.
+        /// Runs on Engine's proxy thread until Exit. The thread does not hold the process open, so
+        /// an Application.Exit without Exit (an update) still ends the program.
         /// </summary>
         public void Start()
         {
+            Thread.CurrentThread.IsBackground = true;
             TaskQueue.Instance.Start();
             running = true;
             listener.Start();
