@@ -79,8 +79,12 @@ namespace AdsKiller.GUI
             dialog.Filter = "Rules (*.xml)|*.xml|Rule lists (*.txt)|*.txt|All files (*.*)|*.*";
             if (dialog.ShowDialog(this) != DialogResult.OK)
                 return;
+            // The grid lets go of the table while its rows are replaced, and shows them all after.
+            this.gridRules.DataSource = null;
             Filter.Load(dialog.FileName);
             Filter.ParseRules();
+            this.gridRules.DataSource = Filter.Data;
+            this.gridRules.DataMember = "rule";
         }
 
         private void bSave_Click(object sender, EventArgs e)
