@@ -24,8 +24,11 @@ namespace AdsKiller.Tests
     /// </summary>
     static class App
     {
-        public static readonly string Root = Path.Combine(Path.GetTempPath(), "adskiller-tests-" + Guid.NewGuid().ToString("N"));
         public static readonly string Bin = AppDomain.CurrentDomain.BaseDirectory;
+        /// <summary>
+        /// The run's folders, made anew beside the tests each run.
+        /// </summary>
+        public static readonly string Root = Path.Combine(Bin, "run");
         public static readonly string Repo = FindRepo();
         public static readonly ApplicationSettingsBase Settings = AdsKiller.Properties.Settings.Default;
         public static readonly int Port = FreePort();
@@ -39,6 +42,9 @@ namespace AdsKiller.Tests
 
         static App()
         {
+            if (Directory.Exists(Root))
+                Directory.Delete(Root, true);
+            Directory.CreateDirectory(Root);
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(Root, "config"));
             Environment.SetEnvironmentVariable("XDG_DATA_HOME", Path.Combine(Root, "data"));
             Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", Path.Combine(Root, "registry"));
@@ -235,21 +241,22 @@ namespace AdsKiller.Tests
     }
 
     /// <summary>
-    /// The licence server stand-in from stubs/LicenceServer, on a port of its own.
+    /// The licence server stand-in from stubs/LicenceServer, on a port of its own. It runs until
+    /// its input closes, at Dispose or when the tests' process ends.
     /// </summary>
     class LicenceServer : IDisposable
     {
         private Process process;
-        public readonly string LogFile = Path.Combine(Path.GetTempPath(), "licence-" + Guid.NewGuid().ToString("N") + ".log");
+        public readonly string LogFile = Path.Combine(App.Root, "licence-" + Guid.NewGuid().ToString("N") + ".log");
         public readonly string Url;
 
         public LicenceServer(string options = "")
         {
             int port = App.FreePort();
             Url = "http://127.0.0.1:" + port + "/check";
-            process = Process.Start(new ProcessStartInfo("python3",
-                "\"" + Path.Combine(App.Repo, "stubs", "LicenceServer", "server.py") + "\" --port " + port + " --log \"" + LogFile + "\" " + options)
-                { UseShellExecute = false });
+            process = Process.Start(new ProcessStartInfo("sh", "-c \"python3 '" + Path.Combine(App.Repo, "stubs", "LicenceServer", "server.py")
+                + "' --port " + port + " --log '" + LogFile + "' " + options + " & cat > /dev/null; kill $!\"")
+                { UseShellExecute = false, RedirectStandardInput = true });
             App.WaitFor(() => App.Listening(port));
         }
 
@@ -260,7 +267,8 @@ namespace AdsKiller.Tests
 
         public void Dispose()
         {
-            process.Kill();
+            process.StandardInput.Close();
+            process.WaitForExit();
         }
     }
 

@@ -45,7 +45,7 @@ namespace AdsKiller.Tests
         [Fact]
         public void ServerMessageShowsInTheNotifyWindowAndTheTrayTooltip()
         {
-            using (LicenceServer server = new LicenceServer("--message \"New filters are out\""))
+            using (LicenceServer server = new LicenceServer("--message 'New filters are out'"))
             {
                 App.Settings["ServerUrl"] = server.Url;
                 try

@@ -62,7 +62,7 @@ namespace AdsKiller.Tests
         [Fact]
         public void OfferedUpdateRunsSilentlyAndTheProgramEnds()
         {
-            using (LicenceServer server = new LicenceServer("--update \"" + Path.Combine(App.Bin, "UpdateRecorder.exe") + "\""))
+            using (LicenceServer server = new LicenceServer("--update '" + Path.Combine(App.Bin, "UpdateRecorder.exe") + "'"))
             {
                 Configure(server);
                 string home = App.NewHome(), record = Path.Combine(home, "update.txt");
@@ -104,7 +104,6 @@ namespace AdsKiller.Tests
         public void VersionOfAFileWithoutAVersionResourceIsEmpty()
         {
             string text = Path.Combine(App.Root, "no-version.txt");
-            Directory.CreateDirectory(App.Root);
             File.WriteAllText(text, "no version here");
 
             Assert.Equal("", InstallAK.InstallAK.GetVersion(text));
