@@ -78,6 +78,21 @@ namespace AdsKiller.Tests
         }
 
         [Fact]
+        public void ParallelRequestsAreEachAnsweredOnce()
+        {
+            using (Site site = NewSite())
+            {
+                string[] answers = new string[100];
+                System.Threading.Tasks.Parallel.For(0, answers.Length, new System.Threading.Tasks.ParallelOptions { MaxDegreeOfParallelism = 10 },
+                    i => answers[i] = App.ProxyGet(site.Url + (i % 2 == 0 ? "pic.gif" : "adserver/banner.js"), "*/*").Key.Substring(0, 12));
+
+                for (int i = 0; i < answers.Length; i++)
+                    Assert.Equal(i % 2 == 0 ? "HTTP/1.1 200" : "HTTP/1.1 404", answers[i]);
+                Assert.Equal(answers.Length / 2, site.Asked.Count(path => path == "/pic.gif"));
+            }
+        }
+
+        [Fact]
         public void WhitelistedSiteIsLeftAlone()
         {
             using (Site site = NewSite())

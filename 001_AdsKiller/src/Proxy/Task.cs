@@ -159,9 +159,9 @@ namespace AdsKiller.Proxy
 
                 Socket server = new Socket(endPoint.AddressFamily, SocketType.Stream, ProtocolType.Tcp);
 
-                // OnConnected may run on another thread and sets the state to Asking; until then
-                // Execute calls Connect again while the state is still Connecting.
-                IAsyncResult result = server.BeginConnect(endPoint, OnConnected, server);
+                // OnConnected runs here, once the connect is done, and sets the state to Asking
+                // before Execute returns, so the task connects once.
+                IAsyncResult result = server.BeginConnect(endPoint, null, server);
 
                 int TIMEOUT_MILLISECONDS = 20000;
 
@@ -173,6 +173,8 @@ namespace AdsKiller.Proxy
                     server.Close();
                     Close();
                 }
+                else
+                    OnConnected(result);
             }
             catch(Exception)
             {
