@@ -1,6 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.Linq;
+using System.Text;
 using System.Windows.Forms;
 using AdsKiller.Engine;
 using AdsKiller.GUI;
@@ -135,12 +137,13 @@ namespace AdsKiller.Tests
         }
 
         [Fact]
-        public void FiltersEditorOpensFromTheTrayAndAppliesAnEditedRule()
+        public void FiltersEditorOpensFromTheTrayAndAppliesAnEditedAndAnAddedRule()
         {
+            Form editor = null;
             App.Ui(() =>
             {
                 Engine.Engine.FiltersView(null, null);
-                Form editor = Application.OpenForms.OfType<f_Filters>().Single();
+                editor = Application.OpenForms.OfType<f_Filters>().Single();
                 Assert.True(editor.Visible);
                 System.Data.DataRow rule = Filter.Data.Tables["rule"].Select("body = '/adserver/*'").Single();
                 rule["body"] = "/sponsor/*";
@@ -149,6 +152,23 @@ namespace AdsKiller.Tests
                 App.Click(App.Find<Button>(editor, "bApply"));
                 Assert.True(Filter.BlockHeaders("http://site.example/sponsor/1.js"));
                 Assert.False(Filter.BlockHeaders("http://site.example/adserver/1.js"));
+
+                DataGridView grid = App.Find<DataGridView>(editor, "gridRules");
+                int rows = grid.Rows.Count;
+                App.Find<Button>(editor, "bAdd").PerformClick();
+                Assert.Equal(rows + 1, grid.Rows.Count);
+                grid.Rows[grid.Rows.Count - 1].Cells["body"].Value = "##div.promo";
+                App.Click(App.Find<Button>(editor, "bApply"));
+            });
+            using (Site site = new Site(new Dictionary<string, KeyValuePair<string, byte[]>> {
+                { "/deal.html", new KeyValuePair<string, byte[]>("text/html", Encoding.ASCII.GetBytes("<html><body><div class=\"promo\">Cheap deal</div></body></html>")) } }))
+            {
+                string page = Encoding.UTF8.GetString(App.ProxyGet(site.Url + "deal.html").Value);
+                Assert.Contains("Blocked By Ads Killer", page);
+                Assert.DoesNotContain("Cheap deal", page);
+            }
+            App.Ui(() =>
+            {
                 editor.Close();
                 Filter.Load();
             });

@@ -1,4 +1,5 @@
 using System;
+using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -26,6 +27,8 @@ namespace AdsKiller.GUI
             this.gridRules.DataSource = Filter.Data;
             this.gridRules.DataMember = "rule";
             this.gridRules.Dock = DockStyle.Fill;
+            // Mono's grid can't commit a row that the user adds to a bound table: Add makes it.
+            this.gridRules.AllowUserToAddRows = false;
             this.gridRules.Name = "gridRules";
             // 
             // buttons
@@ -33,6 +36,7 @@ namespace AdsKiller.GUI
             this.buttons.Dock = DockStyle.Bottom;
             this.buttons.Height = 35;
             this.buttons.Name = "buttons";
+            AddButton("bAdd", "Add", this.bAdd_Click);
             AddButton("bApply", "Apply", this.bApply_Click);
             AddButton("bResetHits", "Reset hits", this.bResetHits_Click);
             AddButton("bOpen", "Open...", this.bOpen_Click);
@@ -57,6 +61,15 @@ namespace AdsKiller.GUI
             button.AutoSize = true;
             button.Click += click;
             this.buttons.Controls.Add(button);
+        }
+
+        /// <summary>
+        /// A new rule row, filled by the table's defaults; its body is typed in, then Apply.
+        /// </summary>
+        private void bAdd_Click(object sender, EventArgs e)
+        {
+            DataTable rules = Filter.Data.Tables["rule"];
+            rules.Rows.Add(rules.NewRow());
         }
 
         private void bApply_Click(object sender, EventArgs e)
