@@ -42,7 +42,7 @@ namespace AdsKiller
                         return;                        
                     }
                 }
-                catch
+                catch (IndexOutOfRangeException)
                 {
                     //no command line argument, open main window
                     Engine.Engine.MainFormView(null, null);

@@ -1,4 +1,5 @@
 using System;
+using System.Runtime.InteropServices;
 
 namespace InstallAK
 {
@@ -18,10 +19,10 @@ namespace InstallAK
             if (!Win32Imports.GetFileVersionInfo(path, handle, size, block)) return "";
 
             string subBlock;
+            string version;
             unsafe
             {
-                // The translation pointer points into the block, so the block stays pinned while
-                // it is read.
+                // The values point into the block, so the block stays pinned while they are read.
                 fixed (byte* pinned = block)
                 {
                     Int16* translation;
@@ -29,13 +30,14 @@ namespace InstallAK
                     if (!Win32Imports.VerQueryValue(block, "\\VarFileInfo\\Translation", out translation, out len) || len < 4)
                         return "";
                     subBlock = String.Format("\\StringFileInfo\\{0:x4}{1:x4}\\ProductVersion", translation[0], translation[1]);
+
+                    IntPtr value;
+                    uint versionLen;
+                    if (!Win32Imports.VerQueryValue(block, subBlock, out value, out versionLen) || value == IntPtr.Zero)
+                        return "";
+                    version = Marshal.PtrToStringAnsi(value);
                 }
             }
-
-            string version;
-            uint versionLen;
-            if (!Win32Imports.VerQueryValue(block, subBlock, out version, out versionLen) || version == null)
-                return "";
             return version;
         }
     }

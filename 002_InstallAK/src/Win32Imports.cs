@@ -16,8 +16,12 @@ namespace InstallAK
         [DllImport("version.dll")]
         public static extern int GetFileVersionInfoSize(string sFileName, out int handle);
 
+        /// <summary>
+        /// The value points into the block and is not the caller's to free, so it comes back as a
+        /// pointer, read while the block is pinned.
+        /// </summary>
         [DllImport("version.dll")]
-        public static extern bool VerQueryValue(byte[] pBlock, String pSubBlock, out String pValue, out uint len);
+        public static extern bool VerQueryValue(byte[] pBlock, String pSubBlock, out IntPtr pValue, out uint len);
 
         /// <summary>
         /// Pointer overload for binary values such as the translation table; callers need an unsafe

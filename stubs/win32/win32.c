@@ -130,6 +130,7 @@ static int find_version(const unsigned char *pe, long size, long *offset, unsign
     return *offset >= 0 && *offset + *length <= size;
 }
 
+/* Three times the resource: the rest is room for VerQueryValue's UTF-8 copies of the text values. */
 int GetFileVersionInfoSize(const char *path, int *handle)
 {
     long size, offset;
@@ -142,7 +143,7 @@ int GetFileVersionInfoSize(const char *path, int *handle)
     if (!find_version(pe, size, &offset, &length))
         length = 0;
     free(pe);
-    return (int)length;
+    return (int)length * 3;
 }
 
 int GetFileVersionInfo(const char *path, int handle, int size, unsigned char *block)
@@ -180,9 +181,9 @@ static int key_matches(const unsigned char *key, const unsigned char *end, const
 /*
  * Looks the path ("\StringFileInfo\040904b0\ProductVersion", "\VarFileInfo\Translation", "\") up
  * in a block from GetFileVersionInfo. A binary value is returned as a pointer into the block, a
- * text value as a malloc'd UTF-8 copy, which Mono frees after marshalling it.
+ * text value as a UTF-8 copy in the room after the resource, at twice the value's own offset.
  */
-int VerQueryValue(const unsigned char *block, const char *sub_block, void **value, unsigned *len)
+int VerQueryValue(unsigned char *block, const char *sub_block, void **value, unsigned *len)
 {
     long node = 0, end = u16(block), key_bytes, value_at, value_bytes, child;
     unsigned type;
@@ -212,7 +213,7 @@ int VerQueryValue(const unsigned char *block, const char *sub_block, void **valu
     }
     if (type == 1) {
         long chars = value_bytes / 2, i, out = 0;
-        char *text = malloc(chars * 3 + 1);
+        char *text = (char *)block + end + 2 * value_at;
         for (i = 0; i < chars && u16(block + value_at + 2 * i); i++) {
             unsigned c = u16(block + value_at + 2 * i);
             if (c < 0x80)

@@ -1,5 +1,8 @@
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Net;
+using System.Reflection;
 using System.Text.RegularExpressions;
 using Xunit;
 
@@ -73,6 +76,24 @@ namespace AdsKiller.Tests
                 string[] started = File.ReadAllLines(record);
                 Assert.Equal(new[] { "/SILENT", Exe }, new[] { started[1], started[2] });
                 Assert.False(File.Exists(started[0]));
+            }
+
+            // A download that fails is not run, and the program goes on.
+            App.Start();
+            using (Site site = new Site(new Dictionary<string, KeyValuePair<string, byte[]>>()))
+            {
+                GUI.Update update = null;
+                bool completed = false;
+                App.Ui(() =>
+                {
+                    update = new GUI.Update(site.Url + "update.exe");
+                    update.Show();
+                    ((WebClient)typeof(GUI.Update).GetField("Client", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(update))
+                        .DownloadFileCompleted += (sender, e) => completed = true;
+                });
+                App.WaitFor(() => completed || App.UiErrors.Count > 0);
+                App.Ui(() => update.Close());
+                Assert.Empty(App.UiErrors);
             }
         }
 

@@ -41,6 +41,11 @@ namespace AdsKiller.Tests
                     Assert.True(Find<MenuButton66>("b" + tab).Active);
                 }
                 Assert.True(Find<ProtectionLevelSlider>("ProtectionLevel").Visible);
+
+                bool laidOut = false;
+                App.Main.Layout += (sender, e) => laidOut = true;
+                App.Main.PerformLayout();
+                Assert.True(laidOut);
             });
         }
 
@@ -123,6 +128,9 @@ namespace AdsKiller.Tests
         {
             App.Ui(() =>
             {
+                // Closed (hidden) and opened again from the tray.
+                App.Main.Close();
+                Engine.Engine.MainFormView(null, null);
                 App.Click(Find<MenuButton66>("bStatistics"));
                 Filter.Statistics[Filter.Category.DivBlock] = 4;
                 Filter.Statistics[Filter.Category.Media] = 2;
@@ -152,6 +160,20 @@ namespace AdsKiller.Tests
                 App.Click(App.Find<Button>(editor, "bApply"));
                 Assert.True(Filter.BlockHeaders("http://site.example/sponsor/1.js"));
                 Assert.False(Filter.BlockHeaders("http://site.example/adserver/1.js"));
+
+                // The proxy goes on blocking while the rules are applied again.
+                bool applying = true, missed = false;
+                System.Threading.Thread proxy = new System.Threading.Thread(() =>
+                {
+                    while (System.Threading.Volatile.Read(ref applying))
+                        missed |= !Filter.BlockHeaders("http://site.example/sponsor/1.js");
+                });
+                proxy.Start();
+                for (int i = 0; i < 50; i++)
+                    App.Click(App.Find<Button>(editor, "bApply"));
+                applying = false;
+                proxy.Join();
+                Assert.False(missed);
 
                 DataGridView grid = App.Find<DataGridView>(editor, "gridRules");
                 int rows = grid.Rows.Count;

@@ -192,16 +192,16 @@ namespace AdsKiller.Engine
         public static void ParseRules()
         {
             DataRowCollection rows;
-            // Holds the old pool's lock, but the pool field is replaced inside the lock, so a
-            // caller that locks after this point gets the new object.
-            lock (m_FilterPool)
+            // The new pool is filled aside and published whole at the end, so the proxy threads
+            // keep filtering with the old one meanwhile; m_Data, never replaced, is the lock.
+            lock (m_Data)
             {
                 rows = m_Data.Tables["rule"].Rows;
                 List<DataRow> toRemove = new List<DataRow>();
 
                 if (rows == null)
                     return;
-                m_FilterPool = new DomainFilterPool();
+                DomainFilterPool pool = new DomainFilterPool();
                 Int32 counter = 0;
                 // Unique and ReadOnly are lifted while ids are rewritten, because assigning ids in
                 // sequence can briefly repeat an id still held by a later row.
@@ -221,7 +221,7 @@ namespace AdsKiller.Engine
                             if (pass)
                                 if (!row["body"].ToString().StartsWith("@@"))
                                     row["body"] = "@@" + row["body"].ToString();
-                            Boolean result = m_FilterPool.Add(row["body"].ToString(), (Int32)row["id"]);
+                            Boolean result = pool.Add(row["body"].ToString(), (Int32)row["id"]);
                             // Rows the pool rejects are collected and deleted after the loop,
                             // because deleting during foreach over the rows would break the
                             // enumeration.
@@ -236,6 +236,7 @@ namespace AdsKiller.Engine
                 }
                 foreach (var row in toRemove)
                     row.Delete();
+                m_FilterPool = pool;
                 m_Data.Tables["rule"].Columns["id"].ReadOnly = true;
                 m_Data.Tables["rule"].Columns["id"].Unique = true;
                 System.Diagnostics.Trace.WriteLine("Rules parsing finished");
@@ -254,20 +255,24 @@ namespace AdsKiller.Engine
         }
         public static void IncreaseHit(int id)
         {
-            try
+            // Proxy threads count hits while ParseRules may be renumbering the rows.
+            lock (m_Data)
             {
-                // Looks the row up by id, so the id has to come from the last ParseRules; an
-                // unknown id throws on row[0] and is swallowed by the empty catch.
-                var row = m_Data.Tables["rule"].Select("id = " + id);
-                // Hits may be DBNull on rows loaded without the attribute, so it is set to 0
-                // before adding one.
-                if (row[0]["hits"].GetType() == typeof(System.DBNull))
-                    row[0]["hits"] = 0;
-                if (row != null)
-                    row[0]["hits"] = Convert.ToInt32(row[0]["hits"]) + 1;
-                System.Diagnostics.Trace.WriteLine("Increased rule: " + row[0]["body"]);
+                try
+                {
+                    // Looks the row up by id, so the id has to come from the last ParseRules; an
+                    // unknown id throws on row[0] and is swallowed by the empty catch.
+                    var row = m_Data.Tables["rule"].Select("id = " + id);
+                    // Hits may be DBNull on rows loaded without the attribute, so it is set to 0
+                    // before adding one.
+                    if (row[0]["hits"].GetType() == typeof(System.DBNull))
+                        row[0]["hits"] = 0;
+                    if (row != null)
+                        row[0]["hits"] = Convert.ToInt32(row[0]["hits"]) + 1;
+                    System.Diagnostics.Trace.WriteLine("Increased rule: " + row[0]["body"]);
+                }
+                catch { }
             }
-            catch { }
         }
         private static void IncreaseStat(Category cat)
         {
@@ -427,8 +432,7 @@ namespace AdsKiller.Engine
             else
             {
                 // The plain-list branch writes only enabled rule bodies, so pass rules keep their
-                // "@@" prefix while disabled rules are dropped. It returns false even when the
-                // write succeeds.
+                // "@@" prefix while disabled rules are dropped.
                 try
                 {
                     if (!File.Exists(path))
@@ -438,19 +442,20 @@ namespace AdsKiller.Engine
                         File.Delete(path);
                         File.Create(path).Close();
                     }
-                    TextWriter writer = new StreamWriter(path, false);
-                    foreach (DataRow row in m_Data.Tables["rule"].Rows)
+                    using (TextWriter writer = new StreamWriter(path, false))
                     {
-                        if ((Boolean)row["enabled"])
-                            writer.WriteLine(row["body"].ToString());
+                        foreach (DataRow row in m_Data.Tables["rule"].Rows)
+                        {
+                            if ((Boolean)row["enabled"])
+                                writer.WriteLine(row["body"].ToString());
+                        }
                     }
-                    writer.Close();
                 }
                 catch
                 {
                     return false;
                 }
-                return false;
+                return true;
             }
         }
 

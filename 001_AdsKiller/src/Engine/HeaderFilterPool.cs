@@ -99,12 +99,12 @@ namespace AdsKiller.Engine
 
             foreach (string s in data)
             {
-                // Each piece is searched for starting where the previous match began, not where it
-                // ended, so pieces can overlap. An empty piece, from a leading or trailing '*',
-                // always matches.
+                // Each piece is searched for after the end of the previous match, so pieces never
+                // overlap. An empty piece, from a leading or trailing '*', always matches.
                 next = url.IndexOf(s, next);
                 if (next == -1)
                     return false;
+                next += s.Length;
             }
 
             // increase hit

@@ -37,5 +37,13 @@ namespace AdsKiller.Engine
 			logfile.WriteLine(message);
 			logfile.Flush();
 		}
+
+		protected override void Dispose(bool disposing)
+		{
+			// Close and Dispose release the log file.
+			if (disposing)
+				logfile.Close();
+			base.Dispose(disposing);
+		}
 	}
 }

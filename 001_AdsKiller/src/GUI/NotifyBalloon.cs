@@ -56,7 +56,7 @@ namespace AdsKiller.GUI
             Error = 0x03
         }
 
-        [DllImport("shell32.Dll", EntryPoint = "Shell_NotifyIcon")]
+        [DllImport("shell32.Dll", EntryPoint = "Shell_NotifyIcon", CharSet = CharSet.Unicode)]
         protected static extern int Shell_NotifyIcon(NotifyCommand cmd, ref NotifyIconData data);
 
         public static void ShowBalloon(string title, string text, System.Windows.Forms.NotifyIcon notifyIcon, uint timeout)

@@ -56,7 +56,7 @@ namespace AdsKiller.GUI
 
         private void Client_DownloadFileCompleted(object sender, AsyncCompletedEventArgs e)
         {
-            if (e.Cancelled) return;
+            if (e.Cancelled || e.Error != null) return;
             var AExecutor = new PendingExecutor(run);
             AExecutor.RemoveOnFinish = true;
             AExecutor.CmdLine = "/SILENT";

@@ -385,7 +385,7 @@ namespace AdsKiller.GUI
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "AdsKiller";
             this.TransparencyKey = System.Drawing.Color.AliceBlue;
-            this.Shown += new System.EventHandler(this.mainForm_Shown);
+            this.VisibleChanged += new System.EventHandler(this.mainForm_VisibleChanged);
             this.Activated += new System.EventHandler(this.mainForm_Activated);
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.mainForm_FormClosing);
             this.MouseMove += new System.Windows.Forms.MouseEventHandler(this.mainForm_MouseMove);

@@ -299,6 +299,7 @@ namespace AdsKiller.GUI
 			((System.ComponentModel.ISupportInitialize) (this.blocking_line4)).EndInit();
 			((System.ComponentModel.ISupportInitialize) (this.blocking_line3)).EndInit();
 			((System.ComponentModel.ISupportInitialize) (this.blocking_line2)).EndInit();
+			this.ResumeLayout(false);
 		}
 	}
 }

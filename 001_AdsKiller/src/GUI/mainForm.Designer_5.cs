@@ -301,6 +301,7 @@ namespace AdsKiller.GUI
 			((System.ComponentModel.ISupportInitialize) (this.statistics_line2)).EndInit();
 			((System.ComponentModel.ISupportInitialize) (this.statistics_line4)).EndInit();
 			((System.ComponentModel.ISupportInitialize) (this.statistics_line3)).EndInit();
+			((System.ComponentModel.ISupportInitialize) (this.statistics_line5)).EndInit();
 			this.ResumeLayout(false);
 		}
 	}

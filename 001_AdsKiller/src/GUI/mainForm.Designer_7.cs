@@ -53,6 +53,7 @@ namespace AdsKiller.GUI
 			this.listWhitelist.BorderStyle = BorderStyle.None;
 			// One click toggles an item's check mark, and Del_Click deletes the checked items.
 			this.listWhitelist.CheckOnClick = true;
+			this.listWhitelist.Dock = DockStyle.Fill;
 			this.listWhitelist.Font = new Font("Corbel", 9.75F, FontStyle.Regular, GraphicsUnit.Point, 204);
 			this.listWhitelist.FormattingEnabled = true;
 			this.listWhitelist.Location = new Point(43, 3);

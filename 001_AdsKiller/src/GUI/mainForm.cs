@@ -461,10 +461,12 @@ namespace AdsKiller.GUI
 
 		#endregion
 		
-		private void mainForm_Shown(object sender, EventArgs e)
+		private void mainForm_VisibleChanged(object sender, EventArgs e)
 		{
-			this.statTimer.Enabled = true;
-			this.RefreshWhitelist();
+			// Each time the form is shown again, not only the first time.
+			this.statTimer.Enabled = this.Visible;
+			if (this.Visible)
+				this.RefreshWhitelist();
 		}
 
 		private void mainForm_FormClosing(object sender, FormClosingEventArgs e)

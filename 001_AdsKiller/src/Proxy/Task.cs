@@ -135,7 +135,8 @@ namespace AdsKiller.Proxy
                     Boolean result = host.SendRequest(client.Request);
                     if (!result)
                         State = WorkState.Finished;
-                    State = WorkState.Loading;
+                    else
+                        State = WorkState.Loading;
                     break;
                 case WorkState.Loading:
                     host.ReceiveData();
