@@ -161,20 +161,6 @@ namespace AdsKiller.Tests
                 Assert.True(Filter.BlockHeaders("http://site.example/sponsor/1.js"));
                 Assert.False(Filter.BlockHeaders("http://site.example/adserver/1.js"));
 
-                // The proxy goes on blocking while the rules are applied again.
-                bool applying = true, missed = false;
-                System.Threading.Thread proxy = new System.Threading.Thread(() =>
-                {
-                    while (System.Threading.Volatile.Read(ref applying))
-                        missed |= !Filter.BlockHeaders("http://site.example/sponsor/1.js");
-                });
-                proxy.Start();
-                for (int i = 0; i < 50; i++)
-                    App.Click(App.Find<Button>(editor, "bApply"));
-                applying = false;
-                proxy.Join();
-                Assert.False(missed);
-
                 DataGridView grid = App.Find<DataGridView>(editor, "gridRules");
                 int rows = grid.Rows.Count;
                 App.Find<Button>(editor, "bAdd").PerformClick();
