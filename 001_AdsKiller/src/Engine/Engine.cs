@@ -281,7 +281,7 @@ namespace AdsKiller.Engine
                 PartnerId = _id;
 
             //mutex guard
-            me = new Mutex(true, "Global\\AdsKillerRunning");
+            runningMutex = new Mutex(true, "Global\\AdsKillerRunning");
 
             //registry
             try
@@ -309,10 +309,10 @@ namespace AdsKiller.Engine
 
             // One log file per day. The culture's '.' and '/' date separators become '_' so the
             // short date can be used as a file name.
-            string FilePath = System.DateTime.Now.ToShortDateString().Replace('.', '_').Replace('/', '_');
+            string FileName = System.DateTime.Now.ToShortDateString().Replace('.', '_').Replace('/', '_');
             // The listener is added early so that later Trace output, including the firewall error
             // below, reaches the file.
-            Trace.Listeners.Add(new TraceLogger(logDir + "\\" + FilePath + ".log"));
+            Trace.Listeners.Add(new TraceLogger(logDir + "\\" + FileName + ".log"));
 
             // setup protection level                               
             ProtectionLevelSlider.ProtectionLevel level;
@@ -399,7 +399,7 @@ namespace AdsKiller.Engine
         private static string app_data = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\valreVan\\AdsKiller";
         private static Server m_Proxy = null;
         private static Thread proxy_thread;
-        private static Mutex me;
+        private static Mutex runningMutex;
 
         public static Browser GetBrowser(string BrowserName)
         {
