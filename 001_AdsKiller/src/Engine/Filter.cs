@@ -671,8 +671,7 @@ namespace AdsKiller.Engine
         {
             if(!m_Enabled || !UseHeadBlock || !AdsKiller.GUI.mainForm.Instance.filtSet)
                 return false;
-            Boolean retVal = m_FilterPool.FilterByHeader(Request);
-            return retVal;
+            return m_FilterPool.FilterByHeader(Request);
         }
         /// <summary>
         /// Returns true only when the page text was changed. Whitelisted hosts, JSON-looking bodies

@@ -693,10 +693,8 @@ namespace AdsKiller.GUI
 				this.cbTextAds.Checked = false;
 			}
 
-			object o;
 			// Saved as a boxed int, so the setting holds a number rather than the enum.
-			o = (int)(this.ProtectionLevel.Level);
-			AdsKiller.Properties.Settings.Default["ProtectionLevel"] = o;
+			AdsKiller.Properties.Settings.Default["ProtectionLevel"] = (int)this.ProtectionLevel.Level;
 
 			UpdateFilterProtectionLevel();
 		}
@@ -729,7 +727,7 @@ namespace AdsKiller.GUI
 		private void NewName_KeyPress_1(object sender, KeyPressEventArgs e)
 		{
 			// Enter in the entry box adds the site, the same as the Add button.
-			if (e.KeyChar == Convert.ToChar(13)) Add_Click(null, null);
+			if (e.KeyChar == '\r') Add_Click(null, null);
 		}
 
 		private void bSupport_Click(object sender, EventArgs e)

@@ -146,10 +146,9 @@ namespace AdsKiller.Proxy
             // ansi - cp1251
             // utf8 - cp65001
 
-            bool changed = false;
             // Filter.Transform is given the parsed header so that rules can depend on the domain
             // and the content type.
-            changed = Filter.Transform(this.Head, ref html);
+            bool changed = Filter.Transform(this.Head, ref html);
 
             // remove headers
             html = html.Substring(2, html.Length - 4);
@@ -306,9 +305,6 @@ namespace AdsKiller.Proxy
                 // LoadedSize is 0 here for a new connection, so this sets it to the length of the
                 // body already read.
                 LoadedSize += (int)HtmlContent.Length;
-                buf = null;
-
-                string s = Utils.StringFromBytes(HtmlContent.GetBuffer(), (int)HtmlContent.Length);
 
                 byte[] hdr = Head.ToBytes();
                 // Only the header is sent now, and the body waits until the whole page has loaded.
@@ -392,7 +388,6 @@ namespace AdsKiller.Proxy
                 if (e == null)
                 {
                     // detecting page encoding
-                    new StreamReader(HtmlContent, Encoding.ASCII);
                     // Only the first 2048 bytes are searched for a charset declaration.
                     string html = Utils.StringFromBytes(HtmlContent.GetBuffer(), (int)Math.Min(HtmlContent.Length, 2048));
 
