@@ -298,7 +298,9 @@ namespace AdsKiller.Tests
                     if (pages.TryGetValue(path, out page))
                     {
                         context.Response.ContentType = page.Key;
-                        context.Response.ContentLength64 = page.Value.Length;
+                        // A page under /chunked/ goes with no Content-Length, so an HTTP/1.1 answer is chunked.
+                        if (!path.StartsWith("/chunked/"))
+                            context.Response.ContentLength64 = page.Value.Length;
                         context.Response.OutputStream.Write(page.Value, 0, page.Value.Length);
                     }
                     else

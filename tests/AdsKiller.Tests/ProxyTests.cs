@@ -25,6 +25,7 @@ namespace AdsKiller.Tests
         {
             return new Site(new Dictionary<string, KeyValuePair<string, byte[]>> {
                 { "/news.html", new KeyValuePair<string, byte[]>("text/html", Encoding.ASCII.GetBytes(Page)) },
+                { "/chunked/news.html", new KeyValuePair<string, byte[]>("text/html", Encoding.ASCII.GetBytes(Page)) },
                 { "/adserver/banner.js", new KeyValuePair<string, byte[]>("text/javascript", Encoding.ASCII.GetBytes("ad();")) },
                 { "/pic.gif", new KeyValuePair<string, byte[]>("image/gif", Picture) } });
         }
@@ -34,13 +35,15 @@ namespace AdsKiller.Tests
             return Encoding.UTF8.GetString(body).TrimStart('\uFEFF');
         }
 
-        [Fact]
-        public void AdElementIsBlankedWithTheTrialNoticeAndCounted()
+        [Theory]
+        [InlineData("news.html")]
+        [InlineData("chunked/news.html")]
+        public void AdElementIsBlankedWithTheTrialNoticeAndCounted(string path)
         {
             using (Site site = NewSite())
             {
                 int blocked = Filter.Statistics[Filter.Category.DivBlock];
-                string page = Text(App.ProxyGet(site.Url + "news.html").Value);
+                string page = Text(App.ProxyGet(site.Url + path).Value);
 
                 Assert.StartsWith(Before, page);
                 Assert.EndsWith(After, page);

@@ -25,8 +25,9 @@ namespace AdsKiller.Proxy
 
         /// <summary>
         /// Reads the request head and any body its Content-Length announces, and builds Request:
-        /// the request line in origin form, no Proxy-Connection, Keep-Alive or Accept-Encoding
-        /// (so pages come back uncompressed and can be filtered), and Connection: close.
+        /// the request line in origin form as HTTP/1.0 (so pages come back unchunked and end when
+        /// the site closes), no Proxy-Connection, Keep-Alive or Accept-Encoding (so pages come back
+        /// uncompressed and can be filtered), and Connection: close.
         /// False when the browser closed before a whole head arrived.
         /// </summary>
         public bool ReadRequest()
@@ -87,8 +88,7 @@ namespace AdsKiller.Proxy
             }
             Host = hostField;
 
-            string version = requestLine.Length > 2 ? requestLine[2] : "HTTP/1.0";
-            request.Insert(0, requestLine[0] + " " + path + " " + version + "\r\n");
+            request.Insert(0, requestLine[0] + " " + path + " HTTP/1.0\r\n");
 
             while (received.Length - headEnd < contentLength && DataSize > 0)
             {
